@@ -4,6 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using HistorianAccessError = ElleLix.CloudHistorian.Contract.HistorianError;
 
 namespace ElleLix
 {

@@ -1,4 +1,5 @@
 using System.ServiceModel;
+using INSQL_TAGTYPE = ElleLix.CloudHistorian.Contract.TagType;
 using System.Runtime.InteropServices;
 
 namespace RetrievalServiceContract

@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization;
+using System.ServiceModel.Description;
+using System.Xml.Linq;
+using ElleLix;
+using ElleLix.CloudHistorian.Contract;
+
+namespace HistorianExample
+{
+    internal static class Program
+    {
+        private static void Main()
+        {
+            Console.WriteLine("== 001 service contracts");
+            foreach (var type in new[]
+            {
+                typeof(RetrievalServiceContract.IRetrievalServiceContract4), typeof(StatusServiceContract.IStatusServiceContract2),
+                typeof(StorageServiceContract.IStorageServiceContract), typeof(TransactionServiceContract.ITransactionServiceContract2),
+                typeof(HistoryServiceContract.IHistoryServiceContract2),
+            })
+            {
+                var contract = ContractDescription.GetContract(type);
+                Console.WriteLine($"{type.Name}: contract {contract.Namespace}/{contract.Name}, {contract.Operations.Count} operations");
+            }
+
+            Console.WriteLine("== 002 localized properties");
+            var group = new TagLocalizedPropertyGroup { TagName = "Reactor.Temp" };
+            group.Add(new TagLocalizedProperty { LCID = 1033, PropertyName = "Description", PropertyValue = "Reactor temperature" });
+            group.Add(new TagLocalizedProperty { LCID = 1031, PropertyName = "Description", PropertyValue = "Reaktortemperatur" });
+            var groups = new TagLocalizedPropertyGroupList();
+            groups.Add(group);
+            Console.WriteLine($"{groups.Item(0).TagName}: 1031 description = {group.GetProperty(1031, "DESCRIPTION").PropertyValue}; " +
+                $"{group.GetProperties(1033).Count} property for 1033; Item(5) is {(group.Item(5) == null ? "null" : "set")}");
+
+            Console.WriteLine("== 003 results and wire names");
+            var fromAccess = ResultFactory.MakeResultFromHistorianAccessError(17, (byte)ErrorType.HistorianAccess_NO);
+            var severe = ResultFactory.MakeResultFromHistorianAccessError(17, 1);
+            Console.WriteLine($"good {ResultFactory.MakeGoodResult().ErrorCode}; access type 0 -> code {fromAccess.ErrorCode}; type 1 -> code {severe.ErrorCode}");
+            RoundTrip(new OpenConnectionRequest { SessionId = "session-1", DataSourceId = Guid.NewGuid(), Token = "token" });
+            RoundTrip(new HistorianValue { TagId = Guid.NewGuid(), Time = DateTime.UtcNow, OPCQuality = 192, Value = 21.5 });
+        }
+
+        private static void RoundTrip<T>(T value)
+        {
+            var serializer = new DataContractSerializer(typeof(T));
+            var xml = Serialize(serializer, value);
+            var back = serializer.ReadObject(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml)));
+            var element = XElement.Parse(xml);
+            Console.WriteLine($"{typeof(T).Name} -> <{element.Name.LocalName}> with <{string.Join("> <", element.Elements().Select(e => e.Name.LocalName))}>; " +
+                $"read back the same: {Serialize(serializer, back) == xml}");
+        }
+
+        private static string Serialize(DataContractSerializer serializer, object value)
+        {
+            var stream = new MemoryStream();
+            serializer.WriteObject(stream, value);
+            return System.Text.Encoding.UTF8.GetString(stream.ToArray());
+        }
+    }
+}
