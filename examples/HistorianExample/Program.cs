@@ -6,6 +6,8 @@ using System.ServiceModel.Description;
 using System.Xml.Linq;
 using ElleLix;
 using ElleLix.CloudHistorian.Contract;
+using Historian.CBE;
+using Historian.DPAPI;
 
 namespace HistorianExample
 {
@@ -40,6 +42,25 @@ namespace HistorianExample
             Console.WriteLine($"good {ResultFactory.MakeGoodResult().ErrorCode}; access type 0 -> code {fromAccess.ErrorCode}; type 1 -> code {severe.ErrorCode}");
             RoundTrip(new OpenConnectionRequest { SessionId = "session-1", DataSourceId = Guid.NewGuid(), Token = "token" });
             RoundTrip(new HistorianValue { TagId = Guid.NewGuid(), Time = DateTime.UtcNow, OPCQuality = 192, Value = 21.5 });
+
+            Console.WriteLine("== 004 certificate-based encryption");
+            using (var store = new StoreCertificate())
+            {
+                var thumbprint = store.Certificate.Thumbprint;
+                var encrypted = CertificateBasedEncryption.EncryptV2(thumbprint, "historian password");
+                Console.WriteLine($"certificate {thumbprint} in LocalMachine\\My; encrypted {encrypted.Length} chars, scheme {CertificateBasedEncryption.EncryptionSchemeVersion(encrypted)}");
+                foreach (var recipient in CertificateBasedEncryption.GetRecipientIssuerAndSerial(encrypted))
+                    Console.WriteLine($"recipient {recipient.Item1}, serial {recipient.Item2}");
+                Console.WriteLine($"decrypted: {CertificateBasedEncryption.Decrypt(thumbprint, encrypted)}");
+                var signature = DigitalSignature.Sign(CertificateBasedEncryption.RetrieveCertificate(thumbprint), "batch record 42");
+                DigitalSignature.VerifySignature("batch record 42", signature, thumbprint);
+                Console.WriteLine($"signature of {signature.Length} chars verified for signer {thumbprint}");
+            }
+
+            Console.WriteLine("== 005 data protection");
+            var protectedText = FingerprintedDataProtector.Protect("historian password");
+            Console.WriteLine($"protected text of {protectedText.Length} chars, scheme handled: {FingerprintedDataProtector.EncryptionSchemeHandled(protectedText)}; " +
+                $"unprotected: {FingerprintedDataProtector.Unprotect(protectedText)}");
         }
 
         private static void RoundTrip<T>(T value)
