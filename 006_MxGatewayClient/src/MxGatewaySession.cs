@@ -1,5 +1,6 @@
 using Grpc.Core;
 using MxGateway.Contracts.Proto;
+using MxGateway.Contracts.Proto.Galaxy;
 
 namespace MxGateway.Client;
 
@@ -700,6 +701,32 @@ public sealed class MxGatewaySession : IAsyncDisposable
                 AfterWorkerSequence = afterWorkerSequence
             },
             cancellationToken);
+    }
+
+    /// <summary>
+    /// Discovers the galaxy hierarchy through the client's galaxy repository, with the filters of
+    /// <paramref name="options"/>; unset filters restrict nothing.
+    /// </summary>
+    public Task<DiscoverHierarchyReply> DiscoverHierarchyAsync(
+        DiscoverHierarchyOptions? options = null,
+        CancellationToken cancellationToken = default)
+    {
+        options ??= new DiscoverHierarchyOptions();
+        var request = new DiscoverHierarchyRequest
+        {
+            AlarmBearingOnly = options.AlarmBearingOnly,
+            HistorizedOnly = options.HistorizedOnly
+        };
+        if (options.RootGobjectId is { } rootGobjectId) request.RootGobjectId = rootGobjectId;
+        if (options.RootTagName is { } rootTagName) request.RootTagName = rootTagName;
+        if (options.RootContainedPath is { } rootContainedPath) request.RootContainedPath = rootContainedPath;
+        if (options.MaxDepth is { } maxDepth) request.MaxDepth = maxDepth;
+        if (options.TagNameGlob is { } tagNameGlob) request.TagNameGlob = tagNameGlob;
+        if (options.IncludeAttributes is { } includeAttributes) request.IncludeAttributes = includeAttributes;
+        request.CategoryIds.Add(options.CategoryIds);
+        request.TemplateChainContains.Add(options.TemplateChainContains);
+
+        return _client.DiscoverHierarchyAsync(request, cancellationToken);
     }
 
     /// <summary>

@@ -9,7 +9,7 @@ public static class MxValueExtensions
     public static MxValue ToMxValue(this bool value)
         => new()
         {
-            DataType = MxDataType.Bool,
+            DataType = MxDataType.Boolean,
             VariantType = "VT_BOOL",
             BoolValue = value
         };
@@ -17,19 +17,19 @@ public static class MxValueExtensions
     public static MxValue ToMxValue(this int value)
         => new()
         {
-            DataType = MxDataType.Int32,
+            DataType = MxDataType.Integer,
             VariantType = "VT_I4",
             Int32Value = value
         };
 
     /// <summary>
-    /// DataType is Int32 here while the variant is VT_I8 and the payload sits in Int64Value;
+    /// DataType is Integer here while the variant is VT_I8 and the payload sits in Int64Value;
     /// readers choosing by KindCase get a long back.
     /// </summary>
     public static MxValue ToMxValue(this long value)
         => new()
         {
-            DataType = MxDataType.Int32,
+            DataType = MxDataType.Integer,
             VariantType = "VT_I8",
             Int64Value = value
         };
@@ -64,7 +64,7 @@ public static class MxValueExtensions
     public static MxValue ToMxValue(this DateTimeOffset value)
         => new()
         {
-            DataType = MxDataType.Timestamp,
+            DataType = MxDataType.Time,
             VariantType = "VT_DATE",
             TimestampValue = Timestamp.FromDateTimeOffset(value)
         };
@@ -87,9 +87,9 @@ public static class MxValueExtensions
         ArgumentNullException.ThrowIfNull(values);
         var array = new BoolArray();
         array.Values.Add(values);
-        return CreateArrayValue(MxDataType.Bool, "VT_ARRAY|VT_BOOL", values.Count, new MxArray
+        return CreateArrayValue(MxDataType.Boolean, "VT_ARRAY|VT_BOOL", values.Count, new MxArray
         {
-            ElementDataType = MxDataType.Bool,
+            ElementDataType = MxDataType.Boolean,
             VariantType = "VT_ARRAY|VT_BOOL",
             BoolValues = array
         });
@@ -100,16 +100,16 @@ public static class MxValueExtensions
         ArgumentNullException.ThrowIfNull(values);
         var array = new Int32Array();
         array.Values.Add(values);
-        return CreateArrayValue(MxDataType.Int32, "VT_ARRAY|VT_I4", values.Count, new MxArray
+        return CreateArrayValue(MxDataType.Integer, "VT_ARRAY|VT_I4", values.Count, new MxArray
         {
-            ElementDataType = MxDataType.Int32,
+            ElementDataType = MxDataType.Integer,
             VariantType = "VT_ARRAY|VT_I4",
             Int32Values = array
         });
     }
 
     /// <summary>
-    /// As with the scalar long, DataType stays Int32 while elements go into Int64Values under
+    /// As with the scalar long, DataType stays Integer while elements go into Int64Values under
     /// VT_ARRAY|VT_I8.
     /// </summary>
     public static MxValue ToMxValue(this IReadOnlyList<long> values)
@@ -117,9 +117,9 @@ public static class MxValueExtensions
         ArgumentNullException.ThrowIfNull(values);
         var array = new Int64Array();
         array.Values.Add(values);
-        return CreateArrayValue(MxDataType.Int32, "VT_ARRAY|VT_I8", values.Count, new MxArray
+        return CreateArrayValue(MxDataType.Integer, "VT_ARRAY|VT_I8", values.Count, new MxArray
         {
-            ElementDataType = MxDataType.Int32,
+            ElementDataType = MxDataType.Integer,
             VariantType = "VT_ARRAY|VT_I8",
             Int64Values = array
         });
@@ -175,9 +175,9 @@ public static class MxValueExtensions
         // Each element is converted to a protobuf Timestamp, which keeps the instant and drops the
         // offset.
         array.Values.Add(values.Select(Timestamp.FromDateTimeOffset));
-        return CreateArrayValue(MxDataType.Timestamp, "VT_ARRAY|VT_DATE", values.Count, new MxArray
+        return CreateArrayValue(MxDataType.Time, "VT_ARRAY|VT_DATE", values.Count, new MxArray
         {
-            ElementDataType = MxDataType.Timestamp,
+            ElementDataType = MxDataType.Time,
             VariantType = "VT_ARRAY|VT_DATE",
             TimestampValues = array
         });
@@ -256,9 +256,9 @@ public static class MxValueExtensions
 
         return new MxValue
         {
-            DataType = MxDataType.Raw,
-            VariantType = variantType,
-            RawDiagnostic = rawDiagnostic,
+            DataType = MxDataType.Unknown,
+            VariantType = variantType ?? string.Empty,
+            RawDiagnostic = rawDiagnostic ?? string.Empty,
             RawDataType = rawDataType,
             RawValue = ByteString.CopyFrom(value)
         };
