@@ -23,8 +23,13 @@ public sealed class StandInGateway : IAsyncLifetime
 
         var standIn = Path.Combine(AppContext.BaseDirectory.Replace("tests/MxGatewayTests", "stubs/MxGatewayStandIn"), "MxGatewayStandIn.dll");
         _process = Process.Start(new ProcessStartInfo("dotnet", [standIn, port.ToString()]) { RedirectStandardOutput = true })!;
-        var started = await _process.StandardOutput.ReadLineAsync().WaitAsync(TimeSpan.FromSeconds(60));
-        Assert.Contains("listening", started);
+        string? line;
+        do
+        {
+            line = await _process.StandardOutput.ReadLineAsync().WaitAsync(TimeSpan.FromSeconds(60));
+        }
+        while (line is not null && !line.Contains("listening"));
+        Assert.NotNull(line);
         Client = new MxGatewayClient(new MxGatewayClientOptions { Endpoint = new Uri($"http://127.0.0.1:{port}") });
     }
 
