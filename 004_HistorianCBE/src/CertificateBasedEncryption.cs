@@ -168,7 +168,7 @@ namespace Historian.CBE
         public static string EncryptMultiV1(List<string> thumbprints, string data)
         {
             ContentInfo content = new ContentInfo(Encoding.UTF8.GetBytes(data));
-            AlgorithmIdentifier encryptionAlgorithm = new AlgorithmIdentifier(new System.Security.Cryptography.Oid("1.2.840.113549.3.7"));
+            AlgorithmIdentifier encryptionAlgorithm = new AlgorithmIdentifier(new System.Security.Cryptography.Oid("2.16.840.1.101.3.4.1.42"));
             EnvelopedCms envelopedCms = new EnvelopedCms(content, encryptionAlgorithm);
             CmsRecipientCollection recipients = new CmsRecipientCollection();
 
@@ -212,7 +212,7 @@ namespace Historian.CBE
         public static string EncryptMultiV2(List<string> thumbprints, string data)
         {
             ContentInfo content = new ContentInfo(Encoding.Unicode.GetBytes(data));
-            AlgorithmIdentifier encryptionAlgorithm = new AlgorithmIdentifier(new System.Security.Cryptography.Oid("1.2.840.113549.3.7"));
+            AlgorithmIdentifier encryptionAlgorithm = new AlgorithmIdentifier(new System.Security.Cryptography.Oid("2.16.840.1.101.3.4.1.42"));
             EnvelopedCms envelopedCms = new EnvelopedCms(content, encryptionAlgorithm);
             CmsRecipientCollection recipients = new CmsRecipientCollection();
 
@@ -302,7 +302,10 @@ namespace Historian.CBE
             X509Store store = new X509Store(StoreName.My, StoreLocation.LocalMachine);
             store.Open(OpenFlags.ReadOnly);
 
-            return store.Certificates;
+            X509Certificate2Collection certificates = new X509Certificate2Collection(store.Certificates);
+            store.Close();
+
+            return certificates;
         }
 
         /// <summary>
@@ -314,7 +317,10 @@ namespace Historian.CBE
             X509Store store = new X509Store(StoreName.My, StoreLocation.LocalMachine);
             store.Open(OpenFlags.ReadOnly);
 
-            return store.Certificates.OfType<X509Certificate2>().Where(cert => cert.HasPrivateKey).Select(cert => cert);
+            X509Certificate2Collection certificates = new X509Certificate2Collection(store.Certificates);
+            store.Close();
+
+            return certificates.OfType<X509Certificate2>().Where(cert => cert.HasPrivateKey).Select(cert => cert);
         }
 
         private static readonly string s_scheme1Prefix = "SCHEME1_PREFIX";

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Security;
 using System.Security.Cryptography;
+using System.Security.Cryptography.Pkcs;
 using System.Security.Cryptography.X509Certificates;
 using Historian.CBE;
 using HistorianExample;
@@ -34,6 +35,17 @@ namespace HistorianTests
             Assert.Equal(certificate.SerialNumber, recipient.Item2);
             Assert.Equal("v1 text", CertificateBasedEncryption.Decrypt(thumbprint, v1));
             Assert.Equal("v2 text", CertificateBasedEncryption.DecryptMulti(new List<string> { "00", thumbprint }, v2));
+            foreach (var encrypted in new[] { v1, v2 })
+            {
+                var envelope = new EnvelopedCms();
+                envelope.Decode(Convert.FromBase64String(encrypted.Substring("SCHEME1_PREFIX".Length)));
+                Assert.Equal("2.16.840.1.101.3.4.1.42", envelope.ContentEncryptionAlgorithm.Oid.Value);
+            }
+
+            // Text encrypted earlier with triple DES still decrypts: the algorithm travels in the envelope.
+            var tripleDes = new EnvelopedCms(new ContentInfo(System.Text.Encoding.UTF8.GetBytes("old text")), new AlgorithmIdentifier(new Oid("1.2.840.113549.3.7")));
+            tripleDes.Encrypt(new CmsRecipient(certificate));
+            Assert.Equal("old text", CertificateBasedEncryption.Decrypt(thumbprint, "SCHEME1_PREFIX" + Convert.ToBase64String(tripleDes.Encode())));
         }
 
         [Fact]
