@@ -74,7 +74,12 @@ namespace Historian.DPAPI
         public static string Protect(string data)
         {
             // The string overload always writes version 2, so version 1 strings are only ever
-            // read, never produced here.
+            // read, never produced here. The caller check is made here, since the byte overload
+            // sees this assembly as its caller.
+            if (!Assembly.GetCallingAssembly().GetName().GetPublicKeyToken().SequenceEqual(typeof(FingerprintedDataProtector).Assembly.GetName().GetPublicKeyToken()))
+            {
+                throw new System.Security.SecurityException("Calling assembly does not have the same strong name public key as this assembly.");
+            }
             return EncodeVersion(Convert.ToBase64String(Protect(_utf8.GetBytes(data), 2)), 2);
         }
        
@@ -113,6 +118,10 @@ namespace Historian.DPAPI
             // plain and protected values live side by side while data is moved over.
             if (EncryptionSchemeHandled(encoded))
             {
+                if (!Assembly.GetCallingAssembly().GetName().GetPublicKeyToken().SequenceEqual(typeof(FingerprintedDataProtector).Assembly.GetName().GetPublicKeyToken()))
+                {
+                    throw new System.Security.SecurityException("Calling assembly does not have the same strong name public key as this assembly.");
+                }
                 var result = GetVersion(encoded);
                 // Throws FormatException if the text after the tag is not valid Base64.
                 return _utf8.GetString(Unprotect(Convert.FromBase64String(result.Item1), result.Item2));
@@ -123,8 +132,8 @@ namespace Historian.DPAPI
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static byte[] Unprotect(byte[] encoded, ushort version)
         {
-            // Same caller check as in Protect. Note that when Unprotect(string) calls this method,
-            // the calling assembly is this one.
+            // Same caller check as in Protect. When Unprotect(string) calls this method, the calling
+            // assembly is this one, so Unprotect(string) checks its own caller first.
             if (!Assembly.GetCallingAssembly().GetName().GetPublicKeyToken().SequenceEqual(typeof(FingerprintedDataProtector).Assembly.GetName().GetPublicKeyToken()))
             {
                 throw new System.Security.SecurityException("Calling assembly does not have the same strong name public key as this assembly.");
@@ -279,10 +288,11 @@ namespace Historian.DPAPI
                 props[prop] = string.Empty;
             }
             using (var cls = new ManagementClass(wmiClassName))
+            using (var instances = cls.GetInstances())
             {
                 // When there are several instances, later ones overwrite earlier ones, so the last
                 // instance returned by WMI wins. Enumeration order therefore affects the entropy.
-                foreach (var o in cls.GetInstances().Cast<ManagementObject>())
+                foreach (var o in instances.Cast<ManagementObject>())
                 {
                     foreach (var v in wmiProperties)
                     {
@@ -294,6 +304,7 @@ namespace Historian.DPAPI
                         }
                         catch (Exception) { }
                     }
+                    o.Dispose();
                 }
             }
             return props;

@@ -21,6 +21,9 @@ namespace HistorianTests
             Assert.Equal(2, tagged.Item2);
             Assert.Equal("connection secret", Encoding.UTF8.GetString(FingerprintedDataProtector.Unprotect(Convert.FromBase64String(tagged.Item1), 2)));
             Assert.Equal("connection secret", FingerprintedDataProtector.Unprotect(protectedText));
+            // A caller with another strong name (mscorlib, through Array.ConvertAll) is refused by the string overloads too.
+            Assert.Throws<SecurityException>(() => Array.ConvertAll(new[] { "connection secret" }, FingerprintedDataProtector.Protect));
+            Assert.Throws<SecurityException>(() => Array.ConvertAll(new[] { protectedText }, FingerprintedDataProtector.Unprotect));
         }
 
         [Fact]
