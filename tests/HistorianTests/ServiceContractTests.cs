@@ -35,5 +35,14 @@ namespace HistorianTests
             Assert.Equal("aa/Retr/IsTagnameValid", valid.Messages[0].Action);
             Assert.Contains(valid.Messages[0].Body.Parts, p => p.Type == typeof(ElleLix.CloudHistorian.Contract.TagType));
         }
+
+        [Fact]
+        public void HistoryTimeOutResultComesBackInTheReply()
+        {
+            var contract = ContractDescription.GetContract(typeof(HistoryServiceContract.IHistoryServiceContract));
+            var timeout = contract.Operations.Single(o => o.Name == "SetT");
+
+            Assert.Equal(typeof(uint), Assert.Single(timeout.Messages[1].Body.Parts, p => p.Name == "pRet").Type);
+        }
     }
 }

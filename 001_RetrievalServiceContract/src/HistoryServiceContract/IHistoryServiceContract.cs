@@ -94,6 +94,6 @@ namespace HistoryServiceContract
                           [MessageParameter(Name = "pBuf")] byte[] pBuf);                   //in
 
       [OperationContract(Name = "SetT")]
-      unsafe uint SetClientTimeOut(uint Handle, int TimeOut, uint* pRet);
+      unsafe uint SetClientTimeOut(uint Handle, int TimeOut, out uint pRet);
    }
 }
