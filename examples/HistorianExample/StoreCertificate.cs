@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using Mono.Security.Cryptography;
@@ -16,10 +17,21 @@ namespace HistorianExample
 
         public StoreCertificate()
         {
-            var key = new RSACryptoServiceProvider(2048);
+            // Mono's System store leaves out the private key of a key whose private parameters start
+            // with a zero byte, so such a key is set aside for another.
+            RSACryptoServiceProvider key;
+            do
+            {
+                key = new RSACryptoServiceProvider(2048);
+            }
+            while (KeyStartsWithZero(key.ExportParameters(true)));
+            // The serial is written as given: a first byte of 0x01 keeps it positive and in its
+            // shortest form, which the CMS writer requires.
+            var serial = Guid.NewGuid().ToByteArray();
+            serial[0] = 0x01;
             var builder = new X509CertificateBuilder(3)
             {
-                SerialNumber = Guid.NewGuid().ToByteArray(),
+                SerialNumber = serial,
                 IssuerName = "CN=Historian CBE test",
                 SubjectName = "CN=Historian CBE test",
                 NotBefore = DateTime.UtcNow.AddDays(-1),
@@ -33,6 +45,11 @@ namespace HistorianExample
         }
 
         public X509Certificate2 Certificate { get; }
+
+        private static bool KeyStartsWithZero(RSAParameters key)
+        {
+            return new[] { key.D, key.P, key.Q, key.DP, key.DQ, key.InverseQ }.Any(part => part[0] == 0);
+        }
 
         public void Dispose()
         {
