@@ -65,7 +65,7 @@ namespace ElleLix
             System.Collections.IList innerList = base.InnerList;
             // Values above int.MaxValue are rejected before the cast, since casting 2147483648 to
             // int would give -2147483648. Any out-of-range index returns null instead of throwing.
-            if ((index > 2147483647) || (index >= innerList.Count))
+            if ((index > int.MaxValue) || (index >= innerList.Count))
             {
                 return null;
             }
@@ -152,7 +152,7 @@ namespace ElleLix
 
     }
 
-    [DefaultMember("Item"),]
+    [DefaultMember("Item")]
     public class TagLocalizedPropertyGroupList : System.Collections.CollectionBase
     {
         public void Add(TagLocalizedPropertyGroup tagLocalizedPropertyGroup)
@@ -164,7 +164,7 @@ namespace ElleLix
         {
             System.Collections.IList innerList = base.InnerList;
             // Same guard as the group's Item. An out-of-range index yields null, not an exception.
-            if ((index > 2147483647) || (index >= innerList.Count))
+            if ((index > int.MaxValue) || (index >= innerList.Count))
             {
                 return null;
             }
@@ -176,16 +176,16 @@ namespace ElleLix
         /// This is an exact, case-sensitive match. Only the first group with that name is removed,
         /// and a null name does nothing.
         /// </summary>
-        public void Remove(string TagName)
+        public void Remove(string tagName)
         {
-            if (TagName == null)
+            if (tagName == null)
             {
                 return;
             }
 
             for (int i = 0; i < base.InnerList.Count; i++)
             {
-                if (((TagLocalizedPropertyGroup)base.InnerList[i]).TagName == TagName)
+                if (((TagLocalizedPropertyGroup)base.InnerList[i]).TagName == tagName)
                 {
                     // Going through InnerList skips the CollectionBase OnRemove/OnRemoveComplete
                     // hooks, whereas Add goes through List and does raise them.
@@ -386,7 +386,7 @@ namespace ElleLix
                 {
                     // Unlike the Item(uint) accessors, a bad index here throws
                     // ArgumentOutOfRangeException from List<T>.
-                    return (TagLocalizedPropertyGroupStatus)this.statusObjects[index];
+                    return this.statusObjects[index];
                 }
                 finally
                 {
@@ -403,7 +403,7 @@ namespace ElleLix
         private List<TagLocalizedPropertyGroupStatus> statusObjects;
     }
 
-    [DefaultMember("Item"),]
+    [DefaultMember("Item")]
     public class TagLocalizedPropertyGroupStatusList : System.Collections.CollectionBase
     {
         public void Add(TagLocalizedPropertyGroupStatus tagLocalizedPropertyStatus)
@@ -415,7 +415,7 @@ namespace ElleLix
         {
             System.Collections.IList innerList = base.InnerList;
             // Same guard as the other Item methods. An out-of-range index yields null.
-            if ((index > 2147483647) || (index >= innerList.Count))
+            if ((index > int.MaxValue) || (index >= innerList.Count))
             {
                 return null;
             }
