@@ -45,8 +45,8 @@ namespace ElleLix.CloudHistorian.Contract
 
             // if we are in a state to notify upper layer that even though we were able to return some kind of HistorianAccess
             // error but we are still good, does not qualify as an error
-            if (errorType == 0) // HistorianAccess_NO
-                errorCode = (uint) ErrorCode.Success;
+            if (errorType == (int) ErrorType.HistorianAccess_NO)
+                errorCode = (ulong) ErrorCode.Success;
 
             // Any nonzero errorType keeps the caller's code; type 0 has already been forced to
             // Success.
