@@ -44,7 +44,7 @@ namespace Historian.CBE
 
             try
             {
-                // Dingest data using SHA-512 digest algorithm
+                // Digest data using SHA-512 digest algorithm
                 byte[] digest = sha512.ComputeHash(Encoding.Unicode.GetBytes(data));
 
                 // Create new ASN.1 signing object
@@ -80,7 +80,7 @@ namespace Historian.CBE
 
             try
             {
-                // Dingest data using SHA-512 digest algorithm
+                // Digest data using SHA-512 digest algorithm
                 byte[] digest = sha512.ComputeHash(new UnicodeEncoding().GetBytes(data));
 
                 // Create new ASN.1 signing object

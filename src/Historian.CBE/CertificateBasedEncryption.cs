@@ -320,7 +320,7 @@ namespace Historian.CBE
             X509Certificate2Collection certificates = new X509Certificate2Collection(store.Certificates);
             store.Close();
 
-            return certificates.OfType<X509Certificate2>().Where(cert => cert.HasPrivateKey).Select(cert => cert);
+            return certificates.OfType<X509Certificate2>().Where(cert => cert.HasPrivateKey);
         }
 
         private static readonly string s_scheme1Prefix = "SCHEME1_PREFIX";
