@@ -15,7 +15,7 @@ namespace HistorianExample
     {
         private static void Main()
         {
-            Console.WriteLine("== 001 service contracts");
+            Console.WriteLine("== RetrievalServiceContract: service contracts");
             foreach (var type in new[]
             {
                 typeof(RetrievalServiceContract.IRetrievalServiceContract4), typeof(StatusServiceContract.IStatusServiceContract2),
@@ -27,7 +27,7 @@ namespace HistorianExample
                 Console.WriteLine($"{type.Name}: contract {contract.Namespace}/{contract.Name}, {contract.Operations.Count} operations");
             }
 
-            Console.WriteLine("== 002 localized properties");
+            Console.WriteLine("== ElleLix: localized properties");
             var group = new TagLocalizedPropertyGroup { TagName = "Reactor.Temp" };
             group.Add(new TagLocalizedProperty { LCID = 1033, PropertyName = "Description", PropertyValue = "Reactor temperature" });
             group.Add(new TagLocalizedProperty { LCID = 1031, PropertyName = "Description", PropertyValue = "Reaktortemperatur" });
@@ -36,14 +36,14 @@ namespace HistorianExample
             Console.WriteLine($"{groups.Item(0).TagName}: 1031 description = {group.GetProperty(1031, "DESCRIPTION").PropertyValue}; " +
                 $"{group.GetProperties(1033).Count} property for 1033; Item(5) is {(group.Item(5) == null ? "null" : "set")}");
 
-            Console.WriteLine("== 003 results and wire names");
+            Console.WriteLine("== ElleLix.CloudHistorian.Contract: results and wire names");
             var fromAccess = ResultFactory.MakeResultFromHistorianAccessError(17, (byte)ErrorType.HistorianAccess_NO);
             var severe = ResultFactory.MakeResultFromHistorianAccessError(17, 1);
             Console.WriteLine($"good {ResultFactory.MakeGoodResult().ErrorCode}; access type 0 -> code {fromAccess.ErrorCode}; type 1 -> code {severe.ErrorCode}");
             RoundTrip(new OpenConnectionRequest { SessionId = "session-1", DataSourceId = Guid.NewGuid(), Token = "token" });
             RoundTrip(new HistorianValue { TagId = Guid.NewGuid(), Time = DateTime.UtcNow, OPCQuality = 192, Value = 21.5 });
 
-            Console.WriteLine("== 004 certificate-based encryption");
+            Console.WriteLine("== Historian.CBE: certificate-based encryption");
             using (var store = new StoreCertificate())
             {
                 var thumbprint = store.Certificate.Thumbprint;
@@ -57,7 +57,7 @@ namespace HistorianExample
                 Console.WriteLine($"signature of {signature.Length} chars verified for signer {thumbprint}");
             }
 
-            Console.WriteLine("== 005 data protection");
+            Console.WriteLine("== Historian.DPAPI: data protection");
             var protectedText = FingerprintedDataProtector.Protect("historian password");
             Console.WriteLine($"protected text of {protectedText.Length} chars, scheme handled: {FingerprintedDataProtector.EncryptionSchemeHandled(protectedText)}; " +
                 $"unprotected: {FingerprintedDataProtector.Unprotect(protectedText)}");

@@ -87,7 +87,7 @@ namespace Historian.DPAPI
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static byte[] Protect(byte[] data, ushort version)
         {
-            byte[] returnArray = null; //if you actually declare this, then you must give it a value of NULL otherwise the compiler complains when you use it at the end.
+            byte[] returnArray = null;
 
             // Compares the caller's public key token with this assembly's. An unsigned caller and
             // an unsigned library both have an empty token, and SequenceEqual treats those as
@@ -253,7 +253,7 @@ namespace Historian.DPAPI
             // wrong entropy.
             for (int index = 0; index < encryptedData.Length; index += 2)
             {
-                if (entropy.Count() < 16)
+                if (entropy.Count < 16)
                 {
                     entropy.Add(encryptedData[index]);
                 }
