@@ -1,14 +1,7 @@
-using System.Buffers.Binary;
-using System.Formats.Asn1;
-using System.Security.Cryptography;
-using System.Security.Cryptography.X509Certificates;
-using System.Net.Http;
 using Grpc.Core;
 using Grpc.Net.Client;
-using Microsoft.Extensions.Logging;
 using MxGateway.Contracts.Proto;
 using MxGateway.Contracts.Proto.Galaxy;
-using Polly;
 
 namespace MxGateway.Client;
 

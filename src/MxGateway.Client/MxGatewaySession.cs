@@ -73,20 +73,20 @@ public sealed class MxGatewaySession : IAsyncDisposable
         {
             await _closeLock.WaitAsync(cancellationToken).ConfigureAwait(false);
             try
-        {
-            // Another caller may have finished the close while this one was waiting for the lock.
-            // Returning its reply avoids a second close RPC.
-            if (_closeReply is not null)
             {
+                // Another caller may have finished the close while this one was waiting for the lock.
+                // Returning its reply avoids a second close RPC.
+                if (_closeReply is not null)
+                {
+                    return _closeReply;
+                }
+
+                _closeReply = await _client.CloseSessionRawAsync(
+                    new CloseSessionRequest { SessionId = SessionId },
+                    cancellationToken).ConfigureAwait(false);
+
                 return _closeReply;
             }
-
-            _closeReply = await _client.CloseSessionRawAsync(
-                new CloseSessionRequest { SessionId = SessionId },
-                cancellationToken).ConfigureAwait(false);
-
-            return _closeReply;
-        }
             finally
             {
                 // Released in finally so that a failed or cancelled RPC does not leave later close

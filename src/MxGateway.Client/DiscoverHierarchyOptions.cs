@@ -6,7 +6,7 @@ namespace MxGateway.Client;
 /// </summary>
 public sealed record DiscoverHierarchyOptions
 {
-    /// <summary>Optional BFS root filter — galaxy ``gobject_id``.</summary>
+    /// <summary>Optional BFS root filter — galaxy <c>gobject_id</c>.</summary>
     public int? RootGobjectId { get; init; }
 
     /// <summary>Optional BFS root filter — case-insensitive tag name.</summary>
@@ -50,8 +50,8 @@ public sealed record DiscoverHierarchyOptions
 
     /// <summary>
     /// Restrict to historized objects only (objects whose template chain
-    /// contains ``$Historized*``, or whose ``attribute_definitions`` flag
-    /// any attribute with ``is_historized=true``).
+    /// contains <c>$Historized*</c>, or whose <c>attribute_definitions</c> flag
+    /// any attribute with <c>is_historized=true</c>).
     /// </summary>
     public bool HistorizedOnly { get; init; }
 }
